@@ -28,7 +28,7 @@ namespace SDO_Tester__1._1
         /// Builds a grid row: info, icon, action, message and state. Image index 1 marks a pass and
         /// index 3 marks a fail. The Value branches give the same row either way.
         /// </summary>
-        public object[] WriteLine()
+        public virtual object[] WriteLine()
         {
 
             object[] lv = new object[] { "0", null, "Action", "Message", "State" };
