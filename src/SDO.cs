@@ -297,11 +297,10 @@ namespace SDO_Tester__1._1
             this.Accdata = accdata;
             try
             {
-                // The ProgID is "SDOEngine." followed by the numeric value of the version enum. A
-                // version that is not registered gives a null type, and CreateInstance then
-                // throws.
-                this.sdoType = Type.GetTypeFromProgID("SDOEngine." + ((int)accdata.Version).ToString());
-                this.Sdo = Activator.CreateInstance(sdoType);
+                // The ProgID is "SDOEngine." followed by the numeric value of the version enum.
+                // CreateObject throws when no class is registered under it.
+                this.Sdo = Microsoft.VisualBasic.Interaction.CreateObject("SDOEngine." + ((int)accdata.Version).ToString());
+                this.sdoType = this.Sdo.GetType();
                 InfoClass info = new InfoClass("Create SDOEngine", "This attempts to create an SDOEngine object for " + accdata.Version.ToString(),
                     "Sucessfully creates the SDOEngine object.  This means that the SDO has been sucessfully installed locally and can be programatically accessed");
                 return new Result("Create SDOEngine", "SDOEngine Created", true, null, null, info);
