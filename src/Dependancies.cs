@@ -50,8 +50,9 @@ namespace SDO_Tester__1._1
                     dll.Result = new Result("Does " + dll.Name + " exist?", dll.Path + " does not exist", false, null, null, null);
                 }
             }
-            InfoClass info = new InfoClass("Are the SDO's dependant files there?", missing.Count == 0 ? "Every file is there" : "Missing: " + string.Join(", ", missing));
-            return new Result("Are the SDO's dependant files there?", missing.Count == 0 ? "All dependant files exist" : missing.Count + " dependant file(s) missing", missing.Count == 0, null, null, info);
+            bool all = missing.Count == 0;
+            InfoClass info = new InfoClass("Are the SDO's dependant files there?", all ? "Every file is there" : "Missing: " + string.Join(", ", missing));
+            return new Result("Are the SDO's dependant files there?", all ? "All dependant files exist" : missing.Count + " dependant file(s) missing", all, null, null, info);
         }
     }
 }
