@@ -273,7 +273,7 @@ namespace SDO_Tester__1._1
         public string GetErrorText()
         {
             // GetErrorText reads the engine's LastError. If that lookup fails, oText stays null
-            // and the final ToString throws NullReferenceException.
+            // and the text is empty.
             if (this.Sdo == null)
                 return "SDO has not been instantiated";
 
@@ -290,7 +290,7 @@ namespace SDO_Tester__1._1
             catch { }
 
 
-            return oText.ToString();
+            return Convert.ToString(oText);
         }
         public Result CreateSDOEngine(Accdata accdata)
         {
@@ -477,7 +477,7 @@ namespace SDO_Tester__1._1
             catch { }
 
 
-            return oText.ToString();
+            return Convert.ToString(oText);
         }
         /// <summary>
         /// When creation succeeds, the COM object and its runtime type are returned in Value and
@@ -558,9 +558,8 @@ namespace SDO_Tester__1._1
 
 
                 // The error code and text are read from the engine's LastError. If that lookup
-                // fails, or the exception has no inner exception, building the message throws from
-                // inside this catch.
-                switch (oCode.ToString())
+                // fails they are empty, and an exception with no inner exception gives its own message.
+                switch (Convert.ToString(oCode))
                 {
                     // Code 31 gets extra registration guidance in its info. Every other code gets
                     // only the bare message.
@@ -568,11 +567,11 @@ namespace SDO_Tester__1._1
                         InfoClass info = new InfoClass("Connection Error", "This error has occured because the SDO is not registered",
                             "You need to register the " + TestEnvrionment.Version + " SDO Serial number and Activation key on this machine.",
                             "You can request this from Resseller Services on 0845 111 77 33 option 1 then 3");
-                        return new Result("Connect", "Connection Failure because " + ex.InnerException.Message + " { Code:" + oCode.ToString() + "  " + oText.ToString() + " }", false,
-                        "Code:" + oCode.ToString() + "  " + oText.ToString(), "".GetType(), info);
+                        return new Result("Connect", "Connection Failure because " + (ex.InnerException ?? ex).Message + " { Code:" + oCode + "  " + oText + " }", false,
+                        "Code:" + oCode + "  " + oText, "".GetType(), info);
                     default:
-                        return new Result("Connect", "Connection Failure because " + ex.InnerException.Message + " { Code:" + oCode.ToString() + "  " + oText.ToString() + " }", false,
-                        "Code:" + oCode.ToString() + "  " + oText.ToString(), "".GetType(),null);
+                        return new Result("Connect", "Connection Failure because " + (ex.InnerException ?? ex).Message + " { Code:" + oCode + "  " + oText + " }", false,
+                        "Code:" + oCode + "  " + oText, "".GetType(),null);
                 }
             }
 

@@ -72,6 +72,7 @@ namespace SDOTester.Tests
         {
             sdo.CreateSDOEngine(new Accdata(accdata + "-missing", VersionNumber.V21));
             ((SDOEngine.Engine)sdo.Sdo).RegisteredByTest = true;
+            Assert.False(new Workspace(sdo).Connect("manager", "").State);
             sdo.CreateWorkspace();
             Result connect = sdo.Workspace.Connect("manager", "");
             Assert.False(connect.State);
