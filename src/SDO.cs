@@ -126,8 +126,7 @@ namespace SDO_Tester__1._1
             {
                 //This is a DataObject that can be treated like a set
                 //Think like Lister
-                int testme = 1;
-                Object DW = dataObject.GetType().InvokeMember("Read", BindingFlags.InvokeMethod, null, dataObject, new object[] { testme });
+                dataObject.GetType().InvokeMember("Read", BindingFlags.InvokeMethod, null, dataObject, new object[] { 1 });
                 DataRecord dm = new DataRecordRead(dataObject);
                 dm.GetFields();
                 return dm;
@@ -138,8 +137,7 @@ namespace SDO_Tester__1._1
             {
                 //This is a DataObject that can be treated like a set
                 //Think like Lister
-                int testme = 1;
-                Object DW = dataObject.GetType().InvokeMember("Move", BindingFlags.InvokeMethod, null, dataObject, new object[] { testme });
+                dataObject.GetType().InvokeMember("Move", BindingFlags.InvokeMethod, null, dataObject, new object[] { 1 });
                 DataRecord dm = new DataRecordMove(dataObject);
                 dm.GetFields();
                 return dm;
