@@ -493,10 +493,9 @@ namespace SDO_Tester__1._1
 
             try
             {
-                object[] DwNames = { objectName };
-                Object dObjectName = this.workspace.GetType().InvokeMember("CreateObject", BindingFlags.InvokeMethod, null,this.workspace, DwNames);
+                Object dataObject = this.workspace.GetType().InvokeMember("CreateObject", BindingFlags.InvokeMethod, null,this.workspace, new object[] { objectName });
 
-                return new Result("Workspace Create Object " + objectName, "Object Created", true, dObjectName, dObjectName.GetType(),null);
+                return new Result("Workspace Create Object " + objectName, "Object Created", true, dataObject, dataObject.GetType(),null);
             }
             catch (Exception ex)
             {
@@ -527,8 +526,8 @@ namespace SDO_Tester__1._1
         {
             try
             {
-                object[] test = { this.SDO.Accdata.Path, user, pass, "unqiueid" };
-                Object oConnection = this.workspace.GetType().InvokeMember("Connect", BindingFlags.InvokeMethod, null, this.workspace, test);
+                object[] connectArgs = { this.SDO.Accdata.Path, user, pass, "unqiueid" };
+                Object oConnection = this.workspace.GetType().InvokeMember("Connect", BindingFlags.InvokeMethod, null, this.workspace, connectArgs);
                 if ((bool)oConnection)
                 {
                     InfoClass info = new InfoClass("Connect", "Connection to the data has been sucessfully established");
