@@ -142,7 +142,7 @@ namespace SDO_Tester__1._1
                 Name = sdoField.GetType().InvokeMember("Name", BindingFlags.GetProperty, null, sdoField, null).ToString();
                 // The COM type code is parsed and mapped to VarType. A code not in the enum gives
                 // its number as text, and a failure stops the remaining properties being set.
-                this.Type = ((VarType)(int.Parse((sdoField.GetType().InvokeMember("Type", BindingFlags.GetProperty, null, sdoField, null).ToString())))).ToString();
+                this.Type = ((VarType)int.Parse(sdoField.GetType().InvokeMember("Type", BindingFlags.GetProperty, null, sdoField, null).ToString())).ToString();
                 this.Description = sdoField.GetType().InvokeMember("Description", BindingFlags.GetProperty, null, sdoField, null).ToString();
                 Size = sdoField.GetType().InvokeMember("Length", BindingFlags.GetProperty, null, sdoField, null).ToString();
             }
